@@ -4,13 +4,16 @@ using Pelnetec.Rest.Contracts;
 using PelnetecLiveEditOfficeAddin;
 using Xunit;
 
+// The forms of one test must not meet another test's: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Pelnetec.Tests
 {
     public class DocumentListFormTests
     {
         static readonly DocumentFileItem[] Locations = { new DocumentFileItem { title = "Workspaces" }, new DocumentFileItem { title = "Templates" } };
 
-        static T Find<T>(Form form, string name) where T : Control
+        internal static T Find<T>(Form form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true)[0];
         }
