@@ -1,8 +1,10 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Office.Core;
 using PelnetecLiveEditOfficeAddin;
+using Pelnetec.Rest;
 using Pelnetec.Server;
 using Xunit;
 using static Pelnetec.Tests.DocumentListFormTests;
@@ -29,6 +31,29 @@ namespace Pelnetec.Tests
             new ThisAddIn().SaveInPelnetec(OfficeHost.Program.Open(docpath));
 
             Assert.Equal("from Word", File.ReadAllText(fixture.Node("report").Fields["file:content"]));
+        }
+
+        [Fact]
+        public void RefusedSessionOffersALocalSaveThatMayBeCancelled()
+        {
+            string docpath = fixture.Document("report.docx", "stale", "report");
+            File.WriteAllText(NxProxy.getXmlFilePath(docpath), File.ReadAllText(NxProxy.getXmlFilePath(docpath)).Replace("alice-session", "stale-session"));
+            List<string> shown = new List<string>();
+            Timer answer = new Timer { Interval = 50 };
+            answer.Tick += (sender, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+                {
+                    shown.Add(form.Text);
+                    form.Close();
+                }
+            };
+            answer.Start();
+
+            new ThisAddIn().SaveInPelnetec(OfficeHost.Program.Open(docpath));
+
+            answer.Stop();
+            Assert.Contains(shown, text => text.StartsWith("No active session with Pelnetec"));
         }
 
         [Theory]

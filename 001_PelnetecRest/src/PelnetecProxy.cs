@@ -168,7 +168,7 @@ namespace Pelnetec.Rest
 			// the message and class. Any other root is reported as unexpected.
 			rootElement = doc.SelectSingleNode("/error") as XmlElement;
 			if (rootElement == null)
-				throw new RestException("Unexpected result : " + doc, "");
+				throw new RestException("Unexpected result : " + responseData, "");
 
 			throw new RestException(rootElement.GetAttribute("message"), rootElement.GetAttribute("class"));
 		}
@@ -176,7 +176,7 @@ namespace Pelnetec.Rest
 		public ContainerList CreationContainerList(String docType)
 		{
 			string url = String.Format("{0}restAPI/creationContainerList?docType={1}",
-			                           BaseUri, Uri.EscapeUriString(docType.ToString()));
+			                           BaseUri, Uri.EscapeDataString(docType.ToString()));
 			using (Stream response = Client.Get(url, Context.Cookies))
 			{
 				return SerializationHelper.DeserializeWithException<ContainerList>(response);
@@ -185,7 +185,7 @@ namespace Pelnetec.Rest
 
 		public DocumentList BrowseDocument(String repository, String docId)
 		{
-			string url = String.Format("{0}restAPI/{1}/{2}/browse", BaseUri, repository, Uri.EscapeUriString(docId));
+			string url = String.Format("{0}restAPI/{1}/{2}/browse", BaseUri, Uri.EscapeUriString(repository), Uri.EscapeUriString(docId));
 			using (Stream response = Client.Get(url, Context.Cookies))
 			{
 				return SerializationHelper.DeserializeWithException<DocumentList>(response);
@@ -204,7 +204,7 @@ namespace Pelnetec.Rest
 			if (description != null) options += "&dublincore:description=" + Uri.EscapeDataString(description);
 
 			string url = String.Format("{0}restAPI/{1}/{2}/createDocument?docType={3}{4}", BaseUri,
-			                           Uri.EscapeUriString(repository), Uri.EscapeUriString(parentDocId), docType, options);
+			                           Uri.EscapeUriString(repository), Uri.EscapeUriString(parentDocId), Uri.EscapeDataString(docType), options);
 
 			using (Stream response = Client.Get(url, Context.Cookies))
 			{

@@ -115,7 +115,7 @@ namespace PelnetecLiveEditOfficeAddin
             save.Title = message;
             save.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
             save.OverwritePrompt = true;
-            save.ShowDialog();
+            if (save.ShowDialog() != DialogResult.OK) return;
             Object fileName = save.FileName;
             FileInfo fileNameInfo = new FileInfo(save.FileName);
 

@@ -126,7 +126,7 @@ namespace PelnetecLiveEditOfficeAddin
                 || (oldTitleNameStr + "." + fileExtension).Equals(FileNameTextBox.Text))
             {
                 FileNameTextBox.Text = TitleTextBox.Text;
-                if(!FileNameTextBox.Text.EndsWith(fileExtension))
+                if(!FileNameTextBox.Text.EndsWith("."+fileExtension))
                 {
                     FileNameTextBox.Text+= "."+fileExtension;
                 }
