@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.Reflection;
 using Pelnetec.Rest;
 using Xunit;
 
@@ -10,6 +11,9 @@ namespace Pelnetec.Tests
         [Fact]
         public void ProxyTakesTheCredentialsAndAddressOfTheSettings()
         {
+            // The settings are read once a process; an add-in test may have read them from the add-in's own file.
+            RestClientProxyConfigurator.ExeConfigurationFile = null;
+            typeof(RestClientProxyConfigurator).GetField("_appSettings", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             WebProxy proxy = new WebProxy();
 
             RestClientProxyConfigurator.DefineCredentials(proxy);

@@ -78,11 +78,14 @@ namespace Pelnetec.Server
                 catch (Exception) { return; }
                 using (HttpListenerResponse response = context.Response)
                 {
+                    // One request a connection: the client never reuses one that the listener has dropped.
+                    response.KeepAlive = false;
                     Cookie cookie = context.Request.Cookies[SessionCookie];
                     string user;
                     if (cookie == null || !sessions.TryGetValue(cookie.Value, out user))
                     {
                         response.StatusCode = 401;
+                        context.Request.InputStream.CopyTo(Stream.Null);
                         continue;
                     }
                     string reply;
@@ -92,6 +95,8 @@ namespace Pelnetec.Server
                         response.StatusCode = 500;
                         reply = e.Message;
                     }
+                    // What a reply leaves unread is read, so that the client sees the reply and not a reset.
+                    context.Request.InputStream.CopyTo(Stream.Null);
                     response.ContentType = "text/xml; charset=utf-8";
                     byte[] bytes = Encoding.UTF8.GetBytes(reply);
                     response.OutputStream.Write(bytes, 0, bytes.Length);
