@@ -37,7 +37,8 @@ namespace Pelnetec.Tests
         public void RefusedSessionOffersALocalSaveThatMayBeCancelled()
         {
             string docpath = fixture.Document("report.docx", "stale", "report");
-            File.WriteAllText(NxProxy.getXmlFilePath(docpath), File.ReadAllText(NxProxy.getXmlFilePath(docpath)).Replace("alice-session", "stale-session"));
+            string mapping = NxProxy.getXmlFilePath(docpath);
+            File.WriteAllText(mapping, File.ReadAllText(mapping).Replace("alice-session", "stale-session"));
             List<string> shown = new List<string>();
             Timer answer = new Timer { Interval = 50 };
             answer.Tick += (sender, e) =>

@@ -85,7 +85,6 @@ namespace Pelnetec.Server
                     if (cookie == null || !sessions.TryGetValue(cookie.Value, out user))
                     {
                         response.StatusCode = 401;
-                        context.Request.InputStream.CopyTo(Stream.Null);
                         continue;
                     }
                     string reply;
@@ -95,8 +94,6 @@ namespace Pelnetec.Server
                         response.StatusCode = 500;
                         reply = e.Message;
                     }
-                    // What a reply leaves unread is read, so that the client sees the reply and not a reset.
-                    context.Request.InputStream.CopyTo(Stream.Null);
                     response.ContentType = "text/xml; charset=utf-8";
                     byte[] bytes = Encoding.UTF8.GetBytes(reply);
                     response.OutputStream.Write(bytes, 0, bytes.Length);
