@@ -10,11 +10,11 @@ namespace Pelnetec.Tests
     /// <summary>
     /// NxProxy and PelnetecProxy over HttpClient against the server stand-in.
     /// </summary>
-    public class LibraryJobTests : IClassFixture<ServerFixture>
+    public class LibraryTests : IClassFixture<ServerFixture>
     {
         readonly ServerFixture fixture;
 
-        public LibraryJobTests(ServerFixture fixture)
+        public LibraryTests(ServerFixture fixture)
         {
             this.fixture = fixture;
         }
