@@ -70,8 +70,7 @@ namespace Pelnetec.Rest
         /// </summary>
         public static void save(string docpath)
         {
-            LiveEditDocument actionitem;
-            actionitem = LiveEditDocFromDocPath(docpath);
+            LiveEditDocument actionitem = LiveEditDocFromDocPath(docpath);
 
             // Saves back to the document the mapping file names, using this local file's content.
             saveDoc(docpath, actionitem, actionitem.document);
@@ -83,8 +82,7 @@ namespace Pelnetec.Rest
         /// </summary>
         public static void save(string docpath, DocumentFileItem targetDocFileItem)
         {
-            LiveEditDocument actionitem;
-            actionitem = LiveEditDocFromDocPath(docpath);
+            LiveEditDocument actionitem = LiveEditDocFromDocPath(docpath);
            
             saveDoc(docpath, actionitem, targetDocFileItem);
         }
@@ -184,8 +182,7 @@ namespace Pelnetec.Rest
         /// </summary>
         public static string getFileExtention(string docpath)
         {
-            LiveEditDocument actionitem;
-            actionitem = LiveEditDocFromDocPath(docpath);
+            LiveEditDocument actionitem = LiveEditDocFromDocPath(docpath);
             return actionitem.document.fileExtension;
         }
 
@@ -195,8 +192,7 @@ namespace Pelnetec.Rest
         /// </summary>
         public static DocumentFileItem[] getLocations(string docpath)
         {
-            LiveEditDocument actionitem;
-            actionitem = LiveEditDocFromDocPath(docpath);
+            LiveEditDocument actionitem = LiveEditDocFromDocPath(docpath);
 
             PelnetecProxy proxy = createProxy(actionitem);
             // Asks the server which folders can hold a document of this type.
@@ -214,14 +210,12 @@ namespace Pelnetec.Rest
             string fileName,
             string description)
         {
-            LiveEditDocument actionitem;
-            actionitem = LiveEditDocFromDocPath(docpath);
+            LiveEditDocument actionitem = LiveEditDocFromDocPath(docpath);
             PelnetecProxy proxy = createProxy(actionitem);
             // The new document is created under the chosen parent, with the type from the mapping
             // file.
-            DocumentFileItem doc = proxy.CreateDocument(parent.repository, parent.docRef, 
+            return proxy.CreateDocument(parent.repository, parent.docRef, 
                 actionitem.document.type, fileName, title, description);
-            return doc;
         }
 
         /// <summary>
@@ -232,15 +226,13 @@ namespace Pelnetec.Rest
         /// <param name="document"></param>
         public static void lockDocument(string docpath)
         {
-            LiveEditDocument actionitem;
-            actionitem = LiveEditDocFromDocPath(docpath);
+            LiveEditDocument actionitem = LiveEditDocFromDocPath(docpath);
             lockDocument(docpath, actionitem, actionitem.document);
         }
 
         public static void lockDocument(string docpath, DocumentFileItem document)
         {
-            LiveEditDocument actionitem;
-            actionitem = LiveEditDocFromDocPath(docpath);
+            LiveEditDocument actionitem = LiveEditDocFromDocPath(docpath);
             lockDocument(docpath, actionitem, document);
         }
 
@@ -262,15 +254,13 @@ namespace Pelnetec.Rest
         /// <param name="document"></param>
         public static void unlockDocument(string docpath)
         {
-            LiveEditDocument actionitem;
-            actionitem = LiveEditDocFromDocPath(docpath);
+            LiveEditDocument actionitem = LiveEditDocFromDocPath(docpath);
             unlockDocument(docpath, actionitem, actionitem.document);
         }
 
         public static void unlockDocument(string docpath, DocumentFileItem document)
         {
-            LiveEditDocument actionitem;
-            actionitem = LiveEditDocFromDocPath(docpath);           
+            LiveEditDocument actionitem = LiveEditDocFromDocPath(docpath);
             unlockDocument(docpath, actionitem, document);
         }
 
@@ -289,13 +279,11 @@ namespace Pelnetec.Rest
         /// <param name="document"></param>
         public static Boolean isLocked(string docpath)
         {
-            LiveEditDocument actionitem;
-            actionitem = LiveEditDocFromDocPath(docpath);
+            LiveEditDocument actionitem = LiveEditDocFromDocPath(docpath);
             PelnetecProxy proxy = createProxy(actionitem);
             LockResponse lockResponse = proxy.LockStatus(actionitem.document.repository, actionitem.document.docRef);
             // Only StatusLocked counts as locked; any other response gives false.
-            var isLocked = (lockResponse == LockResponse.StatusLocked);
-            return isLocked;
+            return lockResponse == LockResponse.StatusLocked;
         }
 
         /// <summary>
