@@ -176,7 +176,7 @@ namespace Pelnetec.Rest
 		public ContainerList CreationContainerList(String docType)
 		{
 			string url = String.Format("{0}restAPI/creationContainerList?docType={1}",
-			                           BaseUri, Uri.EscapeDataString(docType.ToString()));
+			                           BaseUri, Uri.EscapeDataString(docType));
 			using (Stream response = Client.Get(url, Context.Cookies))
 			{
 				return SerializationHelper.DeserializeWithException<ContainerList>(response);

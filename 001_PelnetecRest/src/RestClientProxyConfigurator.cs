@@ -53,8 +53,7 @@ namespace Pelnetec.Rest
         {
             get
             {
-                bool isEmpty = string.IsNullOrEmpty(AppSettings[APPSETTINGS_KEY_USER]);
-                return isEmpty;
+                return string.IsNullOrEmpty(AppSettings[APPSETTINGS_KEY_USER]);
             }
         }
 
@@ -62,8 +61,7 @@ namespace Pelnetec.Rest
         {
             get
             {
-                bool isNonNull = !string.IsNullOrEmpty(AppSettings[APPSETTINGS_KEY_DOMAIN]);
-                return isNonNull;
+                return !string.IsNullOrEmpty(AppSettings[APPSETTINGS_KEY_DOMAIN]);
             }
         }
 

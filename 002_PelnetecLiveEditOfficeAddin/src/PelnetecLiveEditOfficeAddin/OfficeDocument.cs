@@ -117,7 +117,6 @@ namespace PelnetecLiveEditOfficeAddin
             save.OverwritePrompt = true;
             if (save.ShowDialog() != DialogResult.OK) return;
             Object fileName = save.FileName;
-            FileInfo fileNameInfo = new FileInfo(save.FileName);
 
             if (document is Word.Document)
             {

@@ -54,7 +54,6 @@ namespace PelnetecLiveEditOfficeAddin
                 FileName = Title;
             }
             Close();
-            return;
         }
 
         /// <summary>

@@ -18,8 +18,7 @@ namespace pelnetecLiveeditMsofficeExtension
             initialCulture = Thread.CurrentThread.CurrentCulture;
 
             // Replace it with a new one 
-            var newCulture = new CultureInfo(cultureString);
-            Thread.CurrentThread.CurrentCulture = newCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo(cultureString);
         }
 
         #region IDisposable Members
