@@ -220,15 +220,15 @@ namespace PelnetecLiveEditOfficeAddin
         public void AddProperties(String title, String filename, String description)
         {
             Office.DocumentProperties documentProperties = getProperties();
-            Office.DocumentProperty titleProperty = documentProperties["Title"];
-            if (string.IsNullOrEmpty(titleProperty.Value as string))
+            Office.DocumentProperty property = documentProperties["Title"];
+            if (string.IsNullOrEmpty(property.Value as string))
             {
-                titleProperty.Value = title;
+                property.Value = title;
             }
-            titleProperty = documentProperties["Subject"];
-            if (string.IsNullOrEmpty(titleProperty.Value as string))
+            property = documentProperties["Subject"];
+            if (string.IsNullOrEmpty(property.Value as string))
             {
-                titleProperty.Value = description;
+                property.Value = description;
             }
         }
     }
