@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using Word = Microsoft.Office.Interop.Word;
-using System.IO;
 using System.Windows.Forms;
 using pelnetecLiveeditMsofficeExtension.Resources;
 using Excel = Microsoft.Office.Interop.Excel;
